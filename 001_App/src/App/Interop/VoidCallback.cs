@@ -1,0 +1,6 @@
+namespace App.Interop {
+/// <summary>
+/// Callback with no arguments and no result.
+/// </summary>
+public delegate void VoidCallback();
+}
