@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -30,8 +31,8 @@ namespace Common.Windows
         }
 
         public static DependencyProperty StateProperty = DependencyProperty.Register(
-            "State", typeof (UpdateWindowState), typeof (UpdatesWindow),
-            new FrameworkPropertyMetadata(UpdateWindowState.Checking));
+            "State", typeof (Common.Enums.UpdateWindowState), typeof (UpdatesWindow),
+            new FrameworkPropertyMetadata(Common.Enums.UpdateWindowState.Checking, StateChanged));
 
 
         /// <summary>
@@ -55,15 +56,17 @@ namespace Common.Windows
             // height and sees the value written back.
             BindingOperations.SetBinding(this, HeightSmoothProperty,
                                          new Binding("HeightSmooth") { Mode = BindingMode.TwoWay });
+            BindingOperations.SetBinding(this, StateProperty, new Binding("State"));
+            StateChanged(this, new DependencyPropertyChangedEventArgs(StateProperty, null, State));
             // Clearing the cached instance lets the next Current call build a fresh window,
             // because a closed WPF window cannot be shown again.
             Closed += (sender, args) => _current = null;
         }
 
 
-        public UpdateWindowState State
+        public Common.Enums.UpdateWindowState State
         {
-            get { return (UpdateWindowState)GetValue(StateProperty); }
+            get { return (Common.Enums.UpdateWindowState)GetValue(StateProperty); }
             private set { SetValue(StateProperty, value); }
         }
 
@@ -90,6 +93,17 @@ namespace Common.Windows
             // Animates the actual Height from the old to the new value. HoldEnd keeps the final
             // height, and the animation then overrides any local Height.
             window.This.BeginAnimation(HeightProperty, anim);
+        }
+
+        /// <summary>
+        /// Shows only the grid whose Tag the state's name starts with.
+        /// </summary>
+        public static void StateChanged(DependencyObject obj, DependencyPropertyChangedEventArgs args)
+        {
+            var window = obj as UpdatesWindow;
+            if (window == null) return;
+            foreach (var grid in window.GridHolder.Children.OfType<Grid>().Where(g => g.Tag != null))
+                grid.Visibility = args.NewValue.ToString().StartsWith((string) grid.Tag) ? Visibility.Visible : Visibility.Collapsed;
         }
 
 #region Events
