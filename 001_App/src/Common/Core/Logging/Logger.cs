@@ -17,7 +17,7 @@ namespace Common.Core.Logging
             get
             {
                 var name = Path.GetFileNameWithoutExtension((Assembly.GetEntryAssembly() ?? typeof(Logger).Assembly).Location);
-                return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), name + ".log");
+                return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), name + ".log");
             }
         }
 
