@@ -32,7 +32,7 @@ namespace Common.Windows
 
         public static DependencyProperty StateProperty = DependencyProperty.Register(
             "State", typeof (Common.Enums.UpdateWindowState), typeof (UpdatesWindow),
-            new FrameworkPropertyMetadata(Common.Enums.UpdateWindowState.Checking, StateChanged));
+            new FrameworkPropertyMetadata(Common.Enums.UpdateWindowState.Checking, StatePropertyChanged));
 
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace Common.Windows
             BindingOperations.SetBinding(this, HeightSmoothProperty,
                                          new Binding("HeightSmooth") { Mode = BindingMode.TwoWay });
             BindingOperations.SetBinding(this, StateProperty, new Binding("State"));
-            StateChanged(this, new DependencyPropertyChangedEventArgs(StateProperty, null, State));
+            StatePropertyChanged(this, new DependencyPropertyChangedEventArgs(StateProperty, null, State));
             // Clearing the cached instance lets the next Current call build a fresh window,
             // because a closed WPF window cannot be shown again.
             Closed += (sender, args) => _current = null;
@@ -98,7 +98,7 @@ namespace Common.Windows
         /// <summary>
         /// Shows only the grid whose Tag the state's name starts with.
         /// </summary>
-        public static void StateChanged(DependencyObject obj, DependencyPropertyChangedEventArgs args)
+        public static void StatePropertyChanged(DependencyObject obj, DependencyPropertyChangedEventArgs args)
         {
             var window = obj as UpdatesWindow;
             if (window == null) return;
