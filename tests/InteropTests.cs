@@ -20,11 +20,26 @@ namespace Tests
         {
             var path = Path.GetTempFileName();
 
-            XmlFileStorage.WriteXmlFile(path, new Sample { Name = "blue", Count = 3 }, typeof(Sample));
-            var read = (Sample)XmlFileStorage.ReadXmlFile(path, typeof(Sample));
+            Assert.True(XmlFileStorage.WriteXmlFile(path, new Sample { Name = "blue", Count = 3 }, typeof(Sample)));
+            // Another reader that shares the file only for reading, as a read-only file would (root
+            // ignores the attribute here), must not keep it from being read.
+            Sample read;
+            using (new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
+                read = (Sample)XmlFileStorage.ReadXmlFile(path, typeof(Sample));
 
             Assert.Equal("blue", read.Name);
             Assert.Equal(3, read.Count);
+        }
+
+        [Fact]
+        public void XmlFileStorageReportsAFailedWriteAndKeepsTheOldFile()
+        {
+            var path = Path.GetTempFileName();
+            XmlFileStorage.WriteXmlFile(path, new Sample { Name = "blue" }, typeof(Sample));
+
+            Assert.False(XmlFileStorage.WriteXmlFile(path, "not a sample", typeof(Sample)));
+            Assert.Equal("blue", ((Sample)XmlFileStorage.ReadXmlFile(path, typeof(Sample))).Name);
+            Assert.False(XmlFileStorage.WriteXmlFile(Path.Combine(path + ".missing", "Settings.dat"), new Sample(), typeof(Sample)));
         }
 
         [Fact]

@@ -34,7 +34,7 @@ namespace FolderColorPicker.Common
         public static Color SelectedColor { get; set; }
 
         /// <summary>
-        /// Loaded once; each change is saved at once.
+        /// Loaded once; each change is saved at once, and a failed save is logged.
         /// </summary>
         public static ColorCollection CustomColors => m_customColors ?? (m_customColors = LoadColors());
 
@@ -56,7 +56,8 @@ namespace FolderColorPicker.Common
             colors.CollectionChanged += (sender, args) =>
             {
                 Directory.CreateDirectory(TrialState.FolderPath);
-                XmlFileStorage.WriteXmlFile(ColorsFilePath, colors, typeof(ColorCollection));
+                if (!XmlFileStorage.WriteXmlFile(ColorsFilePath, colors, typeof(ColorCollection)))
+                    ErrorLogger.Current.Log();
                 RaiseCustomColorsChanged();
             };
             RaiseCustomColorsChanged();

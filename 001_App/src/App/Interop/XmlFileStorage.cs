@@ -6,8 +6,8 @@ using System.Xml.Serialization;
 namespace App.Interop
 {
     /// <summary>
-    /// Static helpers that round-trip an object through an XML file; neither method throws, so
-    /// callers cannot tell a failed read or write from success except by a null result.
+    /// Static helpers that round-trip an object through an XML file; neither method throws: a failed
+    /// read gives null and a failed write false.
     /// </summary>
     public sealed class XmlFileStorage
     {
@@ -20,7 +20,7 @@ namespace App.Interop
                 try
                 {
                     XmlSerializer xmlSr = new XmlSerializer(objectType);
-                    fs = new FileStream(filePath, FileMode.Open);
+                    fs = new FileStream(filePath, FileMode.Open, FileAccess.Read);
                     XmlReaderSettings settings = new XmlReaderSettings();
                     // DTDs are skipped and no resolver is set, so the file cannot pull in external
                     // entities or documents while being read.
@@ -48,19 +48,23 @@ namespace App.Interop
             return result;
         }
 
-        public static void WriteXmlFile(string filePath, object value, Type objectType)
+        public static bool WriteXmlFile(string filePath, object value, Type objectType)
         {
             FileStream fs = null;
             try
             {
                 XmlSerializer xmlSr = new XmlSerializer(objectType);
-                // FileMode.Create truncates an existing file first, so a serialization failure can
-                // leave it partially written.
+                // The object is serialized before FileMode.Create truncates the file, so a
+                // serialization failure leaves the existing file as it was.
+                var buffer = new MemoryStream();
+                xmlSr.Serialize(buffer, value);
                 fs = new FileStream(filePath, FileMode.Create);
-                xmlSr.Serialize(fs, value);
+                buffer.WriteTo(fs);
+                return true;
             }
             catch
             {
+                return false;
             }
             finally
             {
