@@ -209,8 +209,9 @@ namespace FolderColorPicker.Common
             if (folders == null || !folders.Any())
                 return;
 
-            // Closes any prompt left from an earlier batch so its Closed handler cannot shut down
-            // the new run.
+            // Closes any prompt left from an earlier batch. The shell flag is cleared first, as its
+            // Closed handler reads it, so that handler cannot shut down the new run.
+            m_programStarted = false;
             m_shareWindow?.Close();
 
             // The counters are reset before any folder is queued, because completion events may
@@ -296,10 +297,17 @@ namespace FolderColorPicker.Common
                 return;
 
             var bitmap = libIcon.Icon.ToBitmap();
+            libIcon.Icon.Dispose();
+            var previousLibraryBitmap = ColorsLibraryPreviewBitmap;
+            var previousFolderBitmap = FolderPreviewBitmap;
             // The library preview is always 64 pixels wide. A bitmap that is already 64 wide is
             // reused instead of being resized. The folder preview keeps the original size.
             ColorsLibraryPreviewBitmap = bitmap.Width == 64 ? bitmap : ImageHelper.ResizeTo(bitmap, 64, 64);
             FolderPreviewBitmap = bitmap;
+            // The controls keep their own clones, so the replaced bitmaps are released here.
+            previousLibraryBitmap?.Dispose();
+            if (previousFolderBitmap != previousLibraryBitmap)
+                previousFolderBitmap?.Dispose();
         }
 
         public void HandleBurgerCommand(BurgerParameter param)
