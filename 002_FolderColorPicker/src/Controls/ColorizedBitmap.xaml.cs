@@ -102,7 +102,7 @@ namespace FolderColorPicker.Controls {
             if (_bitmap != null) _bitmap.Dispose();
             // A transparent colour shows the image unchanged, cloned so that disposing _bitmap
             // later never disposes the source.
-            if (color != Color.Transparent) {
+            if (color.A != 0) {
                 _bitmap = BitmapEx.Colorize(originalBitmap, color);
             } else {
                 _bitmap = (Bitmap)originalBitmap.Clone();
