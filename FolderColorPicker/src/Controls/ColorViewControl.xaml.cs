@@ -24,11 +24,11 @@ namespace FolderColorPicker.Controls
         /// <summary>
         /// Raised by the Apply button click. The owning panel turns it into a colouring request.
         /// </summary>
-        public event Action<ColorViewControl> DoubleClick;
+        public event Action<ColorViewControl> ApplyInvoked;
 
-        private void RaiseDoubleClick()
+        private void RaiseApplyInvoked()
         {
-            var handler = this.DoubleClick;
+            var handler = this.ApplyInvoked;
             if (handler == null)
                 return;
 
@@ -85,7 +85,7 @@ namespace FolderColorPicker.Controls
 
         private void FolderApply_OnClick(object sender, RoutedEventArgs e)
         {
-            this.RaiseDoubleClick();
+            this.RaiseApplyInvoked();
         }
 
         private void FolderDelete_OnClick(object sender, RoutedEventArgs e)

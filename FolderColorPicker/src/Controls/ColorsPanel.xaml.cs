@@ -137,7 +137,7 @@ namespace FolderColorPicker.Controls
                                 // no link back to this panel.
                                 BindingOperations.ClearBinding(viewControl, ColorViewControl.OriginalFolderIconBitmapProperty);
                                 viewControl.RemoveInvoked -= this.OnRemoveInvoked;
-                                viewControl.DoubleClick -= this.OnDoubleClick;
+                                viewControl.ApplyInvoked -= this.OnApplyInvoked;
                                 this.wpColors.Children.RemoveAt(i);
                             }
                         }
@@ -180,13 +180,13 @@ namespace FolderColorPicker.Controls
                                             };
 
             viewControl.RemoveInvoked += OnRemoveInvoked;
-            viewControl.DoubleClick += OnDoubleClick;
+            viewControl.ApplyInvoked += OnApplyInvoked;
 
             viewControl.SetBinding(ColorViewControl.OriginalFolderIconBitmapProperty, new Binding("OriginalFolderIconBitmap") { Source = this });
             return viewControl;
         }
 
-        private void OnDoubleClick(ColorViewControl obj)
+        private void OnApplyInvoked(ColorViewControl obj)
         {
             RaiseColorizingInvoked(obj.AssociatedColorData.AssignedColor);
         }
