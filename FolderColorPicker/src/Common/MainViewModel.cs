@@ -157,7 +157,7 @@ namespace FolderColorPicker.Common
         /// <summary>
         /// The dialog is modal. A shell run exits only after the user dismisses it.
         /// </summary>
-        private void RestartApp()
+        private void ShowAccessDenied()
         {
             if (m_programStarted)
                 Application.Current.MainWindow?.Hide();
@@ -285,7 +285,7 @@ namespace FolderColorPicker.Common
                 return;
 
             var dispatcher = Application.Current.Dispatcher;
-            var ret = dispatcher?.Invoke(DispatcherPriority.Normal, new Action(RestartApp));
+            var ret = dispatcher?.Invoke(DispatcherPriority.Normal, new Action(ShowAccessDenied));
         }
 
         private void SetupColorsPreview(FolderInfo folderInfo)
