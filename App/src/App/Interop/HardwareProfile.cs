@@ -39,26 +39,26 @@ namespace App.Interop
                 RamSize = Math.Ceiling(ram) + " Mb";
                 Language = CultureInfo.CurrentUICulture.Name;
 
-                RegistryKey processor_name = null;
+                RegistryKey processorKey = null;
                 // A separate try so that a registry failure still lets the video card query run;
                 // the key is closed on both paths.
                 try
                 {
-                    processor_name = Registry.LocalMachine.OpenSubKey("HARDWARE\\DESCRIPTION\\System\\CentralProcessor\\0");
+                    processorKey = Registry.LocalMachine.OpenSubKey("HARDWARE\\DESCRIPTION\\System\\CentralProcessor\\0");
 
-                    if (processor_name != null)
+                    if (processorKey != null)
                     {
-                        CpuSpeed = processor_name.GetValue("~MHz") + " MHz";
+                        CpuSpeed = processorKey.GetValue("~MHz") + " MHz";
                         // If this value is missing, the exception leaves CpuType null while
                         // CpuSpeed stays set.
-                        CpuType = processor_name.GetValue("ProcessorNameString").ToString();
-                        processor_name.Close();
+                        CpuType = processorKey.GetValue("ProcessorNameString").ToString();
+                        processorKey.Close();
                     }
                 }
                 catch
                 {
-                    if (processor_name != null)
-                        processor_name.Close();
+                    if (processorKey != null)
+                        processorKey.Close();
                 }
 
                 var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_VideoController");
