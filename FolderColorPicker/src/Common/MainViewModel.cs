@@ -115,7 +115,7 @@ namespace FolderColorPicker.Common
                     // Exits only for a shell run, and only once the prompt is closed.
                     if (m_programStarted)
                     {
-                        var ret = Application.Current.Dispatcher?.Invoke(DispatcherPriority.Normal, new Action(() => { Application.Current.Shutdown(); }));
+                        Application.Current.Dispatcher?.Invoke(DispatcherPriority.Normal, new Action(() => { Application.Current.Shutdown(); }));
                     }
                 };
 
@@ -132,7 +132,7 @@ namespace FolderColorPicker.Common
                 // When a prompt was shown, its Closed handler owns the shutdown.
                 if (m_programStarted && !shareEnabled)
                 {
-                    var ret = Application.Current.Dispatcher?.Invoke(DispatcherPriority.Normal, new Action(() => { Application.Current.Shutdown(); }));
+                    Application.Current.Dispatcher?.Invoke(DispatcherPriority.Normal, new Action(() => { Application.Current.Shutdown(); }));
                 }
             };
 
@@ -247,10 +247,8 @@ namespace FolderColorPicker.Common
             if (m_foldersDone < m_foldersCount)
                 return;
 
-            var dispatcher = Application.Current.Dispatcher;
-
             // Completion handling touches windows, so it is marshalled to the UI dispatcher.
-            var ret = dispatcher?.Invoke(DispatcherPriority.Normal, new Action(OnProcessingFinished));
+            Application.Current.Dispatcher?.Invoke(DispatcherPriority.Normal, new Action(OnProcessingFinished));
         }
 
         private void OnRestored(string folderName)
@@ -267,9 +265,7 @@ namespace FolderColorPicker.Common
             if (m_foldersDone < m_foldersCount)
                 return;
 
-            var dispatcher = Application.Current.Dispatcher;
-
-            var ret = dispatcher?.Invoke(DispatcherPriority.Normal, new Action(OnProcessingFinished));
+            Application.Current.Dispatcher?.Invoke(DispatcherPriority.Normal, new Action(OnProcessingFinished));
         }
 
         /// <summary>
@@ -284,8 +280,7 @@ namespace FolderColorPicker.Common
             if (m_foldersDone < m_foldersCount)
                 return;
 
-            var dispatcher = Application.Current.Dispatcher;
-            var ret = dispatcher?.Invoke(DispatcherPriority.Normal, new Action(ShowAccessDenied));
+            Application.Current.Dispatcher?.Invoke(DispatcherPriority.Normal, new Action(ShowAccessDenied));
         }
 
         private void SetupColorsPreview(FolderInfo folderInfo)
@@ -318,16 +313,16 @@ namespace FolderColorPicker.Common
                     Activation.RegisterExecuted();
                     break;
                 case BurgerParameter.CheckUpdates:
-                    var ret = Dispatcher.CurrentDispatcher.Invoke(DispatcherPriority.Normal, new Action(OnCheckForUpdates));
+                    Dispatcher.CurrentDispatcher.Invoke(DispatcherPriority.Normal, new Action(OnCheckForUpdates));
                     break;
                 case BurgerParameter.Faq:
-                    var faqLaunched = BrowserLauncher.LaunchUrl(@"https://dratedex.com/faq/foldercolorizer2/");
+                    BrowserLauncher.LaunchUrl(@"https://dratedex.com/faq/foldercolorizer2/");
                     break;
                 case BurgerParameter.Support:
-                    var supportLaunched = BrowserLauncher.LaunchUrl(@"https://dratedex.com/support");
+                    BrowserLauncher.LaunchUrl(@"https://dratedex.com/support");
                     break;
                 case BurgerParameter.Privacy:
-                    var privacyLaunched = BrowserLauncher.LaunchUrl(@"https://dratedex.com/privacy-policy");
+                    BrowserLauncher.LaunchUrl(@"https://dratedex.com/privacy-policy");
                     break;
                 // Stopping the dispatcher ends the message loop. Application.Shutdown is used only
                 // when there is no dispatcher.

@@ -59,7 +59,7 @@ namespace FolderColorPicker.Controls {
         /// </summary>
         public static object CoerceOriginalBitmap(DependencyObject sender, object value) {
             var b = value as Bitmap;
-            return (value is Bitmap) ? b.Clone() : null;
+            return b != null ? b.Clone() : null;
         }
 
         public Color BlendColor {

@@ -195,7 +195,7 @@ namespace FolderColorPicker.Controls
         {
             // The tile itself is only taken off the panel by the Remove notification handled
             // above.
-            bool removed = this.AssociatedColorsCollection.Remove(obj.AssociatedColorData);
+            this.AssociatedColorsCollection.Remove(obj.AssociatedColorData);
             RaiseColorRemoved(obj);
         }
     }

@@ -178,9 +178,7 @@ namespace App.Interop
 
 			// Only the boolean result is inverted; exceptions thrown by the operand still
 			// propagate.
-			bool evaluate = !this.m_expressionToInvert.Matches(mapper);
-			
-			return evaluate;
+			return !this.m_expressionToInvert.Matches(mapper);
 		}
 	}
 

@@ -29,7 +29,7 @@ namespace App.Interop
             try
             {
                 Platform = PlatformInfo.ProductType.ToString();
-                OsVersion = PlatformInfo.Edition.ToString();
+                OsVersion = PlatformInfo.Edition;
 
                 SystemVirtualization = PlatformInfo.Hypervisor.ToString();
 
